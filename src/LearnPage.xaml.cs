@@ -1,0 +1,6 @@
+namespace App26
+{
+    public partial class LearnPage
+    {
+    }
+}
